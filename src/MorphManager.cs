@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class MorphManager : MonoBehaviour {
+	//PMDのモーフパネル
+	public enum PanelType {
+		Base,
+		EyeBrow,
+		Eye,
+		Lip,
+		Other,
+	}
+}
