@@ -8,7 +8,8 @@ using UnityEngine.UI;
 
 public static class Game {
 	public const float FrameTime = 1f / 60;
-	public static readonly string[] Bullets = { "akanaihu", "aokunai", "kinaihu", "midorimaru", "tamahuda", "tamaonmyo", "tamamurasakiuroko" };
+	static readonly string[] Bullets = { "akanaihu", "aokunai", "kinaihu", "midorimaru", "tamahuda", "tamaonmyo", "tamamurasakiuroko" };
+	static readonly string[] Panels = { "title", "GameOver", "stageclear" };
 	static Dictionary<string, Action> clicks;
 	static GameObject player;
 
@@ -23,7 +24,7 @@ public static class Game {
 		new GameObject("timeText", typeof(Text), typeof(timeScript));
 		var start = new GameObject("startButton", typeof(startbutton));
 		new GameObject("Text", typeof(Text)).transform.parent = start.transform;
-		foreach (var name in new[] { "title", "GameOver", "stageclear" })
+		foreach (var name in Panels)
 			new GameObject(name);
 
 		player = new GameObject("霧雨魔理沙1", typeof(marisa), typeof(Rigidbody));
@@ -69,7 +70,7 @@ public static class Game {
 	public static string Screen() {
 		var shown = Engine.scene.Where(o => o.activeInHierarchy).ToList();
 		var lines = shown.Where(o => o.GetComponent<Text>() != null).Select(o => o.name + ": " + o.GetComponent<Text>().text.Replace("\n", " ")).ToList();
-		lines.Add("shown: " + string.Join(" ", shown.Where(o => clicks.ContainsKey(o.name) || new[] { "title", "GameOver", "stageclear" }.Contains(o.name)).Select(o => o.name)));
+		lines.Add("shown: " + string.Join(" ", shown.Where(o => clicks.ContainsKey(o.name) || Panels.Contains(o.name)).Select(o => o.name)));
 		lines.Add("bgm: " + string.Join(" ", shown.Where(o => o.name.EndsWith("bgm") && !o.GetComponent<AudioSource>().mute).Select(o => o.name)));
 		lines.Add("camera: " + string.Join(" ", GameObject.Find("Main Camera").transform.Cast<Transform>().Select(t => t.gameObject.name)));
 		lines.Add("hitbox: " + (player.transform.FindChild("hantei").gameObject.activeInHierarchy ? "shown" : "hidden"));

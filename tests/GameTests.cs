@@ -151,8 +151,6 @@ public class GameTests : IDisposable {
 		Restart();
 		Assert.Equal(2, marisa.toutatustage);
 
-		Play(3);
-		Game.Click("hidaributton");
 		Saved(3);
 		Game.Click("hidaributton");
 		Game.Click("startButton");

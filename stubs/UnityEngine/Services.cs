@@ -51,8 +51,8 @@ namespace UnityEngine {
 	/// <summary>Loads a file under the program's Resources folder as a prefab named after it; null when there is none.</summary>
 	public static class Resources {
 		public static Object Load(string path) {
-			var file = Path.Combine(AppContext.BaseDirectory, "Resources", path);
-			if (!Directory.Exists(Path.GetDirectoryName(file)) || !Directory.EnumerateFiles(Path.GetDirectoryName(file), Path.GetFileName(file) + ".*").Any()) return null;
+			var folder = Path.GetDirectoryName(Path.Combine(AppContext.BaseDirectory, "Resources", path));
+			if (!Directory.Exists(folder) || !Directory.EnumerateFiles(folder, Path.GetFileName(path) + ".*").Any()) return null;
 			return Engine.Prefab(new GameObject(Path.GetFileName(path)));
 		}
 
