@@ -48,17 +48,6 @@ public class noUpdate : MonoBehaviour {
 
 		stageflg = 1;
 
-		// Set once in Start from marisa.stageflg, not from this class's stageflg. Each stage adds
-		// 3: at stage 2 this is 16+6=22.
-		damagEakanaihu = 16 + marisa.stageflg * 3;
-		damagEkinaihu = 18 + marisa.stageflg * 3	;
-		damagEaokunai = 20 + marisa.stageflg * 3;
-
-		damagEmidorimaru = 17 + marisa.stageflg * 3;
-		damagEhuda = 19 + marisa.stageflg * 3;
-		damagEonmyo = 18 + marisa.stageflg * 3;
-		damagEmurasakikunai = 19 + marisa.stageflg * 3;
-
 		//1から選んだ場合、前回のステージを選び直すようにする。   4から選んだ場合3から選び直し。
 		if (marisa.toutatustage != 1){
 			stageflg = marisa.toutatustage -1;
@@ -79,6 +68,17 @@ public class noUpdate : MonoBehaviour {
 		tamaspeedhuda = 10 * marisa.kisospeed;
 		tamaspeedonmyo = 3 * marisa.kisospeed;
 		tamaspeedmurasakikunai = 3 * marisa.kisospeed;
+
+		// Set every frame from marisa.stageflg, the stage being played, not from this class's
+		// stageflg. Each stage adds 3: at stage 2 this is 16+6=22.
+		damagEakanaihu = 16 + marisa.stageflg * 3;
+		damagEkinaihu = 18 + marisa.stageflg * 3	;
+		damagEaokunai = 20 + marisa.stageflg * 3;
+
+		damagEmidorimaru = 17 + marisa.stageflg * 3;
+		damagEhuda = 19 + marisa.stageflg * 3;
+		damagEonmyo = 18 + marisa.stageflg * 3;
+		damagEmurasakikunai = 19 + marisa.stageflg * 3;
 	
 	}
 

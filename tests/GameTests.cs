@@ -231,7 +231,7 @@ public class GameTests : IDisposable {
 		Assert.True(Audio("poo").isPlaying && Audio("poo").time < 0.1f);
 	}
 
-	/// <summary>Each kind flies at its own noUpdate speed, hurts by its own damage, and counts a dodge past z 5.</summary>
+	/// <summary>Each kind flies at its own noUpdate speed, hurts by its own damage plus 3 a stage, and counts a dodge past z 5.</summary>
 	[Theory]
 	[InlineData("akanaihu", 4f, 16f)]
 	[InlineData("aokunai", 5f, 20f)]
@@ -241,13 +241,13 @@ public class GameTests : IDisposable {
 	[InlineData("tamaonmyo", 3f, 18f)]
 	[InlineData("tamamurasakiuroko", 3f, 19f)]
 	public void Bullets_FlyHitAndPassByTheirKind(string kind, float speed, float damage) {
-		Play(1);
+		Play(3);
 		var flying = Spawn(kind, new Vector3(0, 10, -12));
 		var hitting = Spawn(kind, PlayerAt);
 		var passing = Spawn(kind, new Vector3(0, 10, 6));
 		Engine.Frame(Game.FrameTime);
 		Assert.Equal(speed * Game.FrameTime, (flying.transform.position - new Vector3(0, 10, -12)).magnitude, 4);
-		Assert.Equal(100 - damage, marisa.life);
+		Assert.Equal(100 - (damage + 2 * 3), marisa.life);
 		Assert.Equal(1, marisa.saketatama);
 		Assert.DoesNotContain(hitting, Engine.scene);
 		Assert.DoesNotContain(passing, Engine.scene);
