@@ -190,7 +190,7 @@ public class sihaisyacanvas : MonoBehaviour {
 		
 			timeElapsed1 += Time.deltaTime;
 			if (timeElapsed1 >= syoukankankakuakanaihu) {
- 			GameObject aokunaiobject = Instantiate(aokunai,new Vector3( -1.23f,3.25f,-12f), new Quaternion(0, 0, 0, 0)) as GameObject;
+ 			Instantiate(aokunai,new Vector3( -1.23f,3.25f,-12f), new Quaternion(0, 0, 0, 0));
    			timeElapsed1 = 0.0f;
 			}
 			
@@ -203,15 +203,15 @@ public class sihaisyacanvas : MonoBehaviour {
    			// Here the timer is reset only when this stage's pattern spawns. On other stages it
    			// keeps accumulating.
    			timeElapsed2 = 0.0f;
- 			GameObject akanaihuobject = Instantiate(akanaihu,new Vector3( -1.23f,1.33f,-12f), new Quaternion(0, 0, 0, 0)) as GameObject;
+ 			Instantiate(akanaihu,new Vector3( -1.23f,1.33f,-12f), new Quaternion(0, 0, 0, 0));
 				}
 			}
 			
 			timeElapsed3 += Time.deltaTime;
 			if (timeElapsed3 >= syoukankankakukinaihu) {
 				if(marisa.stageflg %50 == 3 ||marisa.stageflg %50 == 4|| marisa.stageflg %50 == 6|| marisa.stageflg %50 == 8|| marisa.stageflg %50 == 11|| marisa.stageflg %50 == 12 || marisa.stageflg %50 == 15|| marisa.stageflg %50 == 16 || marisa.stageflg %50 == 21|| marisa.stageflg %50 == 22|| marisa.stageflg %50 == 23|| marisa.stageflg %50 == 24|| marisa.stageflg %50 == 29|| marisa.stageflg %50 == 30 || marisa.stageflg %50 == 31|| marisa.stageflg %50 == 32|| marisa.stageflg %50 == 41|| marisa.stageflg %50 == 42|| marisa.stageflg %50 == 43|| marisa.stageflg %50 == 44|| marisa.stageflg %50 == 45|| marisa.stageflg %50 == 46|| marisa.stageflg %50 == 47|| marisa.stageflg %50 == 48|| marisa.stageflg %50 ==0 ){
-				GameObject kinaihuobject = Instantiate(kinaihu,new Vector3( 3.82f,1.334412f,-12f), new Quaternion(0, 0, 0, 0)) as GameObject;
-				GameObject kinaihuobject2 = Instantiate(kinaihu,new Vector3( -8.05f,1.334412f,-12f), new Quaternion(0, 0, 0, 0)) as GameObject;
+				Instantiate(kinaihu,new Vector3( 3.82f,1.334412f,-12f), new Quaternion(0, 0, 0, 0));
+				Instantiate(kinaihu,new Vector3( -8.05f,1.334412f,-12f), new Quaternion(0, 0, 0, 0));
 				}
    			// Unlike the block above, this timer resets every interval whether or not the stage
    			// uses the pattern.
@@ -223,10 +223,10 @@ public class sihaisyacanvas : MonoBehaviour {
 				if(marisa.stageflg %50 == 5 || marisa.stageflg %50 == 6|| marisa.stageflg %50 == 7|| marisa.stageflg %50 == 8|| marisa.stageflg %50 == 10|| marisa.stageflg %50 == 12|| marisa.stageflg %50 == 14|| marisa.stageflg %50 == 16|| marisa.stageflg %50 == 19 || marisa.stageflg %50 == 20|| marisa.stageflg %50 == 23|| marisa.stageflg %50 == 24|| marisa.stageflg %50 == 27|| marisa.stageflg %50 == 28|| marisa.stageflg %50 == 31|| marisa.stageflg %50 == 32|| marisa.stageflg %50 == 37 || marisa.stageflg %50 == 38 || marisa.stageflg %50 == 39|| marisa.stageflg %50 == 40|| marisa.stageflg %50 == 45|| marisa.stageflg %50 == 46 || marisa.stageflg %50 == 47|| marisa.stageflg %50 == 48 || marisa.stageflg %50 == 49|| marisa.stageflg %50 ==0 ){
 				// Four copies at the corners of a rectangle, two x values by two y values, spawned
 				// together each interval.
-				GameObject midorimaruobject = Instantiate(midorimaru,new Vector3( 0.91f,-0.12f,-12f), new Quaternion(0, 0, 0, 0)) as GameObject;
-				GameObject midorimaruobject2 = Instantiate(midorimaru,new Vector3( 0.91f,1.82f,-12f), new Quaternion(0, 0, 0, 0)) as GameObject;
-				GameObject midorimaruobject3 = Instantiate(midorimaru,new Vector3( -1.38f,-0.12f,-12f), new Quaternion(0, 0, 0, 0)) as GameObject;
-				GameObject midorimaruobject4 = Instantiate(midorimaru,new Vector3( -1.38f,1.82f,-12f), new Quaternion(0, 0, 0, 0)) as GameObject;
+				Instantiate(midorimaru,new Vector3( 0.91f,-0.12f,-12f), new Quaternion(0, 0, 0, 0));
+				Instantiate(midorimaru,new Vector3( 0.91f,1.82f,-12f), new Quaternion(0, 0, 0, 0));
+				Instantiate(midorimaru,new Vector3( -1.38f,-0.12f,-12f), new Quaternion(0, 0, 0, 0));
+				Instantiate(midorimaru,new Vector3( -1.38f,1.82f,-12f), new Quaternion(0, 0, 0, 0));
 				
 				}
    			timeElapsed4 = 0.0f;
@@ -235,7 +235,7 @@ public class sihaisyacanvas : MonoBehaviour {
 			timeElapsed5 += Time.deltaTime;
 			if (timeElapsed5 >= syoukankankakutamahuda) {
 				if(marisa.stageflg %50 == 9 || marisa.stageflg %50 == 10|| marisa.stageflg %50 == 11|| marisa.stageflg %50 == 12|| marisa.stageflg %50 == 13|| marisa.stageflg %50 == 14|| marisa.stageflg %50 == 15|| marisa.stageflg %50 == 16|| marisa.stageflg %50 == 18|| marisa.stageflg %50 == 20|| marisa.stageflg %50 == 22|| marisa.stageflg %50 == 24|| marisa.stageflg %50 == 26|| marisa.stageflg %50 == 28|| marisa.stageflg %50 == 30|| marisa.stageflg %50 == 32|| marisa.stageflg %50 == 35 || marisa.stageflg %50 == 36 || marisa.stageflg %50 == 39|| marisa.stageflg %50 == 40|| marisa.stageflg %50 == 43|| marisa.stageflg %50 == 44 || marisa.stageflg %50 == 46|| marisa.stageflg %50 == 47 || marisa.stageflg %50 == 48|| marisa.stageflg %50 == 49|| marisa.stageflg %50 == 0 ){
-				GameObject tamahudaobject = Instantiate(tamahuda,new Vector3( -1.23f,1.33f,-36f), new Quaternion(0, 0, 0, 0)) as GameObject;
+				Instantiate(tamahuda,new Vector3( -1.23f,1.33f,-36f), new Quaternion(0, 0, 0, 0));
 				}
    			timeElapsed5 = 0.0f;
 			}
@@ -245,14 +245,14 @@ public class sihaisyacanvas : MonoBehaviour {
 				if(marisa.stageflg %50 ==17|| marisa.stageflg %50 ==18 || marisa.stageflg %50 ==19|| marisa.stageflg %50 ==20|| marisa.stageflg %50 ==21|| marisa.stageflg %50 ==22 || marisa.stageflg %50 ==23|| marisa.stageflg %50 ==24|| marisa.stageflg %50 ==25|| marisa.stageflg %50 ==26|| marisa.stageflg %50 ==27|| marisa.stageflg %50 ==28|| marisa.stageflg %50 ==29|| marisa.stageflg %50 ==30|| marisa.stageflg %50 ==31|| marisa.stageflg %50 ==32 || marisa.stageflg %50 ==34|| marisa.stageflg %50 ==36|| marisa.stageflg %50 ==38|| marisa.stageflg %50 ==40|| marisa.stageflg %50 ==42|| marisa.stageflg %50 ==44 || marisa.stageflg %50 ==46|| marisa.stageflg %50 ==48|| marisa.stageflg %50 ==49|| marisa.stageflg %50 ==0 ){
 				// Eight copies per interval on a ring of fixed points around the field at depth
 				// -20.
-				GameObject tamaonmyoobject = Instantiate(tamaonmyo,new Vector3( -1.94f,6.62f,-20f), new Quaternion(0, 0, 0, 0)) as GameObject;
-				GameObject tamaonmyoobject2 = Instantiate(tamaonmyo,new Vector3( -1.94f,-3.09f,-20f), new Quaternion(0, 0, 0, 0)) as GameObject;
-				GameObject tamaonmyoobject3 = Instantiate(tamaonmyo,new Vector3( 3.41f,1.6f,-20f), new Quaternion(0, 0, 0, 0)) as GameObject;
-				GameObject tamaonmyoobject4 = Instantiate(tamaonmyo,new Vector3( -9.29f,1.6f,-20f), new Quaternion(0, 0, 0, 0)) as GameObject;
-				GameObject tamaonmyoobject5 = Instantiate(tamaonmyo,new Vector3( 2.25f,4.94f,-20f), new Quaternion(0, 0, 0, 0)) as GameObject;
-				GameObject tamaonmyoobject6 = Instantiate(tamaonmyo,new Vector3( 2.25f,-2.25f,-20f), new Quaternion(0, 0, 0, 0)) as GameObject;
-				GameObject tamaonmyoobject7 = Instantiate(tamaonmyo,new Vector3( -6.3f,-2.25f,-20f), new Quaternion(0, 0, 0, 0)) as GameObject;
-				GameObject tamaonmyoobject8 = Instantiate(tamaonmyo,new Vector3( -6.3f,4.94f,-20f), new Quaternion(0, 0, 0, 0)) as GameObject;
+				Instantiate(tamaonmyo,new Vector3( -1.94f,6.62f,-20f), new Quaternion(0, 0, 0, 0));
+				Instantiate(tamaonmyo,new Vector3( -1.94f,-3.09f,-20f), new Quaternion(0, 0, 0, 0));
+				Instantiate(tamaonmyo,new Vector3( 3.41f,1.6f,-20f), new Quaternion(0, 0, 0, 0));
+				Instantiate(tamaonmyo,new Vector3( -9.29f,1.6f,-20f), new Quaternion(0, 0, 0, 0));
+				Instantiate(tamaonmyo,new Vector3( 2.25f,4.94f,-20f), new Quaternion(0, 0, 0, 0));
+				Instantiate(tamaonmyo,new Vector3( 2.25f,-2.25f,-20f), new Quaternion(0, 0, 0, 0));
+				Instantiate(tamaonmyo,new Vector3( -6.3f,-2.25f,-20f), new Quaternion(0, 0, 0, 0));
+				Instantiate(tamaonmyo,new Vector3( -6.3f,4.94f,-20f), new Quaternion(0, 0, 0, 0));
 				}
    			timeElapsed6 = 0.0f;
 			}
@@ -262,8 +262,8 @@ public class sihaisyacanvas : MonoBehaviour {
 				// This pattern covers every stage with remainder 33 to 49, plus 0, so it is on for
 				// the last third of each 50-stage cycle.
 				if(marisa.stageflg %50 >= 33 || marisa.stageflg %50 == 0){
-				GameObject tamamurasakiurokoobject = Instantiate(tamamurasakiuroko,new Vector3( 10.66f,-7.68f,-18f), new Quaternion(0, 0, 0, 0)) as GameObject;
-				GameObject tamamurasakiurokoobject2 = Instantiate(tamamurasakiuroko,new Vector3( -15.4f,-7.68f,-18f), new Quaternion(0, 0, 0, 0)) as GameObject;
+				Instantiate(tamamurasakiuroko,new Vector3( 10.66f,-7.68f,-18f), new Quaternion(0, 0, 0, 0));
+				Instantiate(tamamurasakiuroko,new Vector3( -15.4f,-7.68f,-18f), new Quaternion(0, 0, 0, 0));
 				}
    			timeElapsed7 = 0.0f;
 			}
