@@ -18,7 +18,7 @@ public class UvMorph : MorphBase {
         if (prev_weight_ != weight || values_cache_ == null) {
             values_cache_ = values.Select(x => x * weight).ToArray();
             prev_weight_ = weight;
-            changed |= true;
+            changed = true;
         }
 
         // Adds into composite rather than assigning, so composite must be reset before each pass.

@@ -18,7 +18,7 @@ public class VertexMorph : MorphBase {
         if (prev_weight_ != weight || values_cache_ == null) {
             values_cache_ = values.Select(x => x * weight).ToArray();
             prev_weight_ = weight;
-            changed |= true;
+            changed = true;
         }
 
         // Accumulates into composite, so several morphs can share one buffer. It must be cleared
