@@ -29,7 +29,7 @@ public class aokunaitama : MonoBehaviour {
 			Destroy(gameObject);
 		}
 
-		transform.Translate(Vector3.forward * noUpdate.tamaspeedaonaihu *  Time.deltaTime );
+		transform.Translate(Vector3.forward * noUpdate.tamaspeedaokunai *  Time.deltaTime );
 
 	}
 

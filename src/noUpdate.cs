@@ -13,7 +13,7 @@ public class noUpdate : MonoBehaviour {
 
 	//弾速を制御する変数
 	public static float tamaspeedakanaihu;
-	public static float tamaspeedaonaihu;
+	public static float tamaspeedaokunai;
 	public static float tamaspeedkinaihu;
 
 	public static float tamaspeedmidorimaru;
@@ -61,7 +61,7 @@ public class noUpdate : MonoBehaviour {
 //スカーレットみたいに周期でずっと設定しないとダメ
 
 		tamaspeedakanaihu = 4 * marisa.kisospeed ;
-		tamaspeedaonaihu = 5 * marisa.kisospeed ;
+		tamaspeedaokunai = 5 * marisa.kisospeed ;
 		tamaspeedkinaihu = 3.5f * marisa.kisospeed ;
 
 		tamaspeedmidorimaru = 3 * marisa.kisospeed ;
