@@ -9,7 +9,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>The jobs of shared/JOBS.md, played through the host's scene as the program joins it.</summary>
+/// <summary>The game played through the host's scene, as the program joins it.</summary>
 public class GameTests : IDisposable {
 	readonly string prefs = Path.Combine(Path.GetTempPath(), "PlayerPrefs-" + Guid.NewGuid() + ".txt");
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 12: the model components.</summary>
+/// <summary>The model components.</summary>
 public class ModelTests {
 	[Fact]
 	public void Morphs_AddWeightedValuesAndReportARebuild() {
